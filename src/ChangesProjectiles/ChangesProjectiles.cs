@@ -335,23 +335,20 @@ namespace ChangesProjectiles
                                     hasTarget = true;
                                     closestDistance = distance;
                                 }
-
-                                // This sits inside the scan loop. Once a target has been found,
-                                // every later qualifying NPC in the scan blends velocity again
-                                // toward the closest offset so far.
-                                if (hasTarget)
-                                {
-                                    float speed = projectile.velocity.Length();
-                                    targetOffset.Normalize();
-                                    targetOffset *= speed;
-                                    // Mixes 24 parts of the current heading with 1 part toward the
-                                    // target, then restores the original speed, so the petal turns
-                                    // gradually without changing speed.
-                                    projectile.velocity = (projectile.velocity * 24f + targetOffset) / 25f;
-                                    projectile.velocity.Normalize();
-                                    projectile.velocity *= speed;
-                                }
                             }
+                        }
+
+                        if (hasTarget)
+                        {
+                            float speed = projectile.velocity.Length();
+                            targetOffset.Normalize();
+                            targetOffset *= speed;
+                            // Mixes 24 parts of the current heading with 1 part toward the
+                            // target, then restores the original speed, so the petal turns
+                            // gradually without changing speed.
+                            projectile.velocity = (projectile.velocity * 24f + targetOffset) / 25f;
+                            projectile.velocity.Normalize();
+                            projectile.velocity *= speed;
                         }
                         break;
                     }

@@ -402,6 +402,9 @@ namespace ChangesWeapons
 
 			case ItemID.LeafBlower:
 				item.damage = 31;
+				item.useAnimation = 6;
+				item.useTime = 6;
+				item.shootSpeed = 14f;
 			break;
 
 			case ItemID.PiranhaGun:
@@ -414,12 +417,6 @@ namespace ChangesWeapons
 				item.useTime = 18;
 				item.useAnimation = 18;
 				item.autoReuse = true;
-			break;
-
-			case 1178:
-				item.useAnimation = 6;
-				item.useTime = 6;
-				item.shootSpeed = 14f;
 			break;
 
 			case ItemID.ChlorophyteClaymore:
@@ -693,7 +690,7 @@ namespace ChangesWeapons
 		/// </summary>
 		public override void GetWeaponKnockback(Item item, Player player, ref float knockback)
 			{
-				for(int i = 3; i < player.armor[i].type; i++)
+				for(int i = 3; i < 8 + player.extraAccessorySlots; i++)
 				{
 					if (player.armor[i].type == 3811 && item.ranged && item.ammo == AmmoID.None)
 					{
@@ -729,7 +726,7 @@ namespace ChangesWeapons
 			{
 				mult *= 1.10f;
 			}
-			for(int i = 3; i < player.armor[i].type; i++)
+			for(int i = 3; i < 8 + player.extraAccessorySlots; i++)
 			{
 				if (player.armor[i].type == ItemID.MagicQuiver && item.ammo == AmmoID.Arrow)
 				{
@@ -738,7 +735,7 @@ namespace ChangesWeapons
 			}
 		}
 
-		public virtual bool ConsumeAmmo(Item weapon, Item ammo)
+		public override bool ConsumeAmmo(Item weapon, Player player)
 		{
 			return weapon.type == ItemID.StarCannon || !Main.LocalPlayer.ammoPotion;
 		}
@@ -947,11 +944,13 @@ namespace ChangesWeapons
 						// The flamethrower projectile goes out straight. The default shot that
 						// follows is then turned by a random angle of up to 40 degrees either way.
 						case ItemID.CursedFlames:
+						{
 							Projectile.NewProjectile(position.X, position.Y, speedX, speedY, ModContent.ProjectileType<Projectiles.CursedFlamethrower>(), damage, knockBack, player.whoAmI);
 							Vector2 perturbedSpeed3 = new Vector2(speedX, speedY).RotatedByRandom(MathHelper.ToRadians(40));
 							speedX = perturbedSpeed3.X;
 							speedY = perturbedSpeed3.Y;
 						return true;
+						}
 
 						case ItemID.StaffofEarth:
 							// Spawns 2 or 3 rocks, since Next(2) gives 0 or 1.
@@ -1182,7 +1181,7 @@ namespace ChangesWeapons
 
 		public override void OnHitNPC(Item item, Player player, NPC target, int damage, float knockBack, bool crit)
 		{
-			for(int i = 3; i < player.armor[i].type; i++)
+			for(int i = 3; i < 8 + player.extraAccessorySlots; i++)
 			{
 				if (player.armor[i].type == ItemID.FireGauntlet)
 				{

@@ -4,7 +4,7 @@ using Terraria.ModLoader;
 
 namespace MelviTro.Projectiles
 {
-    class Blank : ModProjectile
+    public class Blank : ModProjectile
     {
         /// <summary>
         /// Borrows a vanilla texture, so no asset of its own is needed. Alpha 255 draws it fully

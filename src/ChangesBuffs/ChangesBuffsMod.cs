@@ -1,0 +1,8 @@
+using Terraria.ModLoader;
+
+namespace ChangesBuffs
+{
+    public class ChangesBuffsMod : Mod
+    {
+    }
+}

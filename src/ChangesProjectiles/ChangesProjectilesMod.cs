@@ -1,0 +1,8 @@
+using Terraria.ModLoader;
+
+namespace ChangesProjectiles
+{
+    public class ChangesProjectilesMod : Mod
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using Terraria.ModLoader;
+
+namespace ChangesWeapons
+{
+    public class ChangesWeaponsMod : Mod
+    {
+    }
+}
