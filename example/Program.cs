@@ -22,18 +22,9 @@ public static class Example
         int itemType = args.Length > 0 ? ItemType(args[0]) : ItemID.CobaltSword;
         int life = args.Length > 1 ? int.Parse(args[1]) : 400;
 
-        WorldGen.clearWorld();
-        Main.tileSolid[0] = true;
-        for (int x = 0; x < Main.maxTilesX; x++)
-            Main.tile[x, 60].active(true);
-
-        Recipe.SetupRecipes();
-        AddVanillaRecipe(ItemID.CelestialCuffs, TileID.TinkerersWorkbench, ItemID.CelestialMagnet, 1, ItemID.MagicCuffs, 1);
-        foreach (int emblem in new[] { ItemID.WarriorEmblem, ItemID.RangerEmblem, ItemID.SorcererEmblem, ItemID.SummonerEmblem })
-            AddVanillaRecipe(ItemID.AvengerEmblem, TileID.TinkerersWorkbench, emblem, 1, ItemID.SoulofMight, 5, ItemID.SoulofSight, 5, ItemID.SoulofFright, 5);
-        AddVanillaRecipe(ItemID.Megashark, TileID.MythrilAnvil, ItemID.Minishark, 1, ItemID.IllegalGunParts, 1, ItemID.SharkFin, 5, ItemID.SoulofMight, 20);
-
-        ModLoader.Load(typeof(MelviTro.MelviTro).Assembly, typeof(ChangesBuffs.ChangesBuffsMod).Assembly, typeof(ChangesProjectiles.ChangesProjectilesMod).Assembly, typeof(ChangesWeapons.ChangesWeaponsMod).Assembly);
+        MakeWorld();
+        AddVanillaRecipes();
+        LoadMods();
         Console.WriteLine("Loaded: " + string.Join(", ", ModLoader.Mods.Select(m => m.Name)));
         Console.WriteLine("Recipes:");
         for (int r = 0; r < Recipe.numRecipes; r++)
@@ -72,8 +63,32 @@ public static class Example
         Console.WriteLine("After three seconds the NPC has " + npc.life + " life" + (npc.active ? "" : " and is dead") + ", buffs: " + string.Join(", ", npc.buffType.Where(b => b > 0).Select(b => BuffLoader.GetBuff(b)?.GetType().Name ?? b.ToString())));
     }
 
+    // A floor of solid tiles at y = 960 in an empty world.
+    public static void MakeWorld()
+    {
+        WorldGen.clearWorld();
+        Main.tileSolid[0] = true;
+        for (int x = 0; x < Main.maxTilesX; x++)
+            Main.tile[x, 60].active(true);
+    }
+
+    // The vanilla recipes for Celestial Cuffs, the four Avenger Emblems and the Megashark.
+    public static void AddVanillaRecipes()
+    {
+        Recipe.SetupRecipes();
+        AddVanillaRecipe(ItemID.CelestialCuffs, TileID.TinkerersWorkbench, ItemID.CelestialMagnet, 1, ItemID.MagicCuffs, 1);
+        foreach (int emblem in new[] { ItemID.WarriorEmblem, ItemID.RangerEmblem, ItemID.SorcererEmblem, ItemID.SummonerEmblem })
+            AddVanillaRecipe(ItemID.AvengerEmblem, TileID.TinkerersWorkbench, emblem, 1, ItemID.SoulofMight, 5, ItemID.SoulofSight, 5, ItemID.SoulofFright, 5);
+        AddVanillaRecipe(ItemID.Megashark, TileID.MythrilAnvil, ItemID.Minishark, 1, ItemID.IllegalGunParts, 1, ItemID.SharkFin, 5, ItemID.SoulofMight, 20);
+    }
+
+    public static void LoadMods()
+    {
+        ModLoader.Load(typeof(MelviTro.MelviTro).Assembly, typeof(ChangesBuffs.ChangesBuffsMod).Assembly, typeof(ChangesProjectiles.ChangesProjectilesMod).Assembly, typeof(ChangesWeapons.ChangesWeaponsMod).Assembly);
+    }
+
     // A vanilla recipe: the result, one station, then ingredient and stack pairs.
-    private static void AddVanillaRecipe(int result, int tile, params int[] ingredients)
+    public static void AddVanillaRecipe(int result, int tile, params int[] ingredients)
     {
         Recipe.newRecipe.createItem.SetDefaults(result);
         for (int i = 0; i < ingredients.Length; i += 2)

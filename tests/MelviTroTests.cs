@@ -26,7 +26,7 @@ namespace Tests
         public void RecipesReplaceTheVanillaOnesThatAreFoundExactly()
         {
             // A vanilla recipe that differs from what RecipeHelper looks for stays.
-            Host.Start(vanillaRecipes: () => Host.AddVanillaRecipe(ItemID.Megashark, TileID.MythrilAnvil, ItemID.Minishark, 1, ItemID.SoulofMight, 20));
+            Host.Start(moreVanillaRecipes: () => Example.AddVanillaRecipe(ItemID.Megashark, TileID.MythrilAnvil, ItemID.Minishark, 1, ItemID.SoulofMight, 20));
 
             RecipeGroup emblems = RecipeGroup.recipeGroups[RecipeGroup.recipeGroupIDs["Emblem"]];
             Assert.Equal("Any Emblem", emblems.GetText());

@@ -33,7 +33,6 @@ namespace Terraria
         public bool noMelee;
         public bool melee;
         public bool ranged;
-        public bool magic;
         public bool summon;
         public bool vanity;
         public LegacySoundStyle UseSound;

@@ -36,7 +36,6 @@ namespace Terraria
         public Item[] armor = new Item[20];
         public int selectedItem;
         public int statLife = 100;
-        public int statLifeMax = 100;
         public int statLifeMax2 = 100;
         public int[] buffType = new int[maxBuffs];
         public int[] buffTime = new int[maxBuffs];

@@ -160,8 +160,6 @@ namespace Terraria.Utilities
 
         public UnifiedRandom(int Seed) { random = new Random(Seed); }
 
-        public int Next() => random.Next();
-
         public int Next(int maxValue) => random.Next(maxValue);
 
         public int Next(int minValue, int maxValue) => random.Next(minValue, maxValue);
