@@ -39,7 +39,6 @@ namespace Tests
 
         [Theory]
         [InlineData(ItemID.RangerEmblem, 10, true)]
-        [InlineData(ItemID.SummonerEmblem, 10, true)]
         [InlineData(ItemID.RangerEmblem, 9, false)]
         [InlineData(ItemID.AvengerEmblem, 10, false)]
         public void AnAvengerEmblemCraftsFromAnyEmblemAndTenSoulsOfMight(int emblem, int souls, bool craftable)

@@ -40,10 +40,10 @@ namespace Terraria
         public bool ignoreWater;
         public bool netUpdate;
         public bool usesLocalNPCImmunity;
-        public int localNPCHitCooldown = -2;
+        public int localNPCHitCooldown;
         public int[] localNPCImmunity = new int[Main.maxNPCs];
         public bool usesIDStaticNPCImmunity;
-        public int idStaticNPCHitCooldown = -1;
+        public int idStaticNPCHitCooldown;
         public ModProjectile modProjectile;
         internal List<GlobalProjectile> globalProjectiles = new List<GlobalProjectile>();
 
