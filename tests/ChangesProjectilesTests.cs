@@ -161,10 +161,14 @@ namespace Tests
             Friendly(ProjectileID.SwordBeam, npcs[0].Center, 30);
             Friendly(ProjectileID.CrystalStorm, npcs[1].Center, 20);
             Projectile bullet = Friendly(ProjectileID.BulletHighVelocity, npcs[2].Center, 20);
+            NPC knocked = Host.AddNPC(1100f);
+            Projectile staff = Friendly(698, knocked.Center, 20);
             Host.Tick();
 
             Assert.Equal(new[] { 1000 - 45, 1000 - 15, 1000 - 5 }, npcs.Select(n => n.life));
             Assert.False(bullet.active);
+            // Type 698 knocks back twice as hard each hit, and its own knockback stays.
+            Assert.Equal(new[] { 4f, 2f }, new[] { knocked.velocity.X, staff.knockBack });
         }
 
         [Fact]

@@ -135,6 +135,11 @@ namespace Tests
             Host.Tick();
             player.ItemCheck();
             Assert.Equal(9, bullets.stack);
+
+            // Not the Star Cannon's.
+            Item stars = Arm(ItemID.StarCannon, AmmoID.FallenStar, ItemID.FallenStar);
+            player.ItemCheck();
+            Assert.Equal(9, stars.stack);
         }
 
         [Fact]

@@ -25,8 +25,15 @@ namespace Tests
         [Fact]
         public void RecipesReplaceTheVanillaOnesThatAreFoundExactly()
         {
-            // A vanilla recipe that differs from what RecipeHelper looks for stays.
-            Host.Start(moreVanillaRecipes: () => Example.AddVanillaRecipe(ItemID.Megashark, TileID.MythrilAnvil, ItemID.Minishark, 1, ItemID.SoulofMight, 20));
+            // A vanilla recipe that differs from what RecipeHelper looks for stays; the sword recipes
+            // that it looks for, at their anvil, go.
+            Host.Start(moreVanillaRecipes: () =>
+            {
+                Example.AddVanillaRecipe(ItemID.Megashark, TileID.MythrilAnvil, ItemID.Minishark, 1, ItemID.SoulofMight, 20);
+                Example.AddVanillaRecipe(ItemID.TrueExcalibur, TileID.MythrilAnvil, ItemID.Excalibur, 1, ItemID.BrokenHeroSword, 1);
+                Example.AddVanillaRecipe(ItemID.TrueNightsEdge, TileID.MythrilAnvil, ItemID.NightsEdge, 1, ItemID.BrokenHeroSword, 1);
+                Example.AddVanillaRecipe(ItemID.TerraBlade, TileID.MythrilAnvil, ItemID.TrueNightsEdge, 1, ItemID.TrueExcalibur, 1);
+            });
 
             RecipeGroup emblems = RecipeGroup.recipeGroups[RecipeGroup.recipeGroupIDs["Emblem"]];
             Assert.Equal("Any Emblem", emblems.GetText());

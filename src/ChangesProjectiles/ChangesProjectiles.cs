@@ -655,7 +655,7 @@ namespace ChangesProjectiles
                     break;
                 case 698:
                     damage /= 2;
-                    projectile.knockBack *= 2;
+                    knockback *= 2;
                     break;
                 case 481:
                     // Every 15th hit of this type, counted across all such projectiles, becomes a
@@ -1111,10 +1111,9 @@ namespace ChangesProjectiles
                         break;
                     }
                 case ProjectileID.UnholyTridentFriendly:
-                    // Each hit cuts the projectile's stored damage to 30% and shrinks its scale by
-                    // 0.9.
+                    // Each hit cuts the projectile's stored damage to 30% and its scale to 90%.
                     projectile.damage = (int)(projectile.damage * 0.3);
-                    projectile.scale -= 0.9f;
+                    projectile.scale *= 0.9f;
                     break;
             }
         }

@@ -27,10 +27,13 @@ namespace ChangesProjectiles
             }
 
             // Unlocks only while the Keybrand is the held item and the top-left frameX is 72 or
-            // 144.
+            // 144. A client tells the server, which unlocks the chest for the other players.
             if (player.HeldItem.type == ItemID.Keybrand && (Main.tile[chestX, chestY].frameX == 72 || Main.tile[chestX, chestY].frameX == 144) && Chest.isLocked(chestX, chestY))
             {
-                Chest.Unlock(chestX, chestY);
+                if (Chest.Unlock(chestX, chestY) && Main.netMode == NetmodeID.MultiplayerClient)
+                {
+                    NetMessage.SendData(MessageID.Unlock, -1, -1, null, player.whoAmI, 1f, chestX, chestY);
+                }
             }
         }
     }

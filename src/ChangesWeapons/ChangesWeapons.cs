@@ -735,9 +735,10 @@ namespace ChangesWeapons
 			}
 		}
 
+		// Called for the weapon and for its ammo: the Star Cannon's Fallen Stars are always used up.
 		public override bool ConsumeAmmo(Item weapon, Player player)
 		{
-			return weapon.type == ItemID.StarCannon || !Main.LocalPlayer.ammoPotion;
+			return weapon.type == ItemID.StarCannon || weapon.type == ItemID.FallenStar || !Main.LocalPlayer.ammoPotion;
 		}
 
 		/// <summary>
@@ -1261,8 +1262,8 @@ namespace ChangesWeapons
 
 		/// <summary>
 		/// Lines are added by appending to the built-in Knockback or Tooltip0 line, using "\n" to
-		/// start new lines. Items whose built-in tooltip lacks that line get no text from this
-		/// hook.
+		/// start new lines, and a changed weapon's Tooltip0 text is replaced. Items whose built-in
+		/// tooltip lacks that line get no text from this hook.
 		/// </summary>
 		public override void ModifyTooltips(Item item, List<TooltipLine> tooltips)
 		{
@@ -1302,7 +1303,7 @@ namespace ChangesWeapons
 				{
 					if (line.mod == "Terraria" && line.Name == "Tooltip0")
 					{
-						line.text += "Shoots richocheting Frost Balls";
+						line.text = "Shoots richocheting Frost Balls";
 					}
 				}
 			}
@@ -1312,7 +1313,7 @@ namespace ChangesWeapons
 				{
 					if (line.mod == "Terraria" && line.Name == "Tooltip0")
 					{
-						line.text += "Casts a controllable rainbow that gradually increases in power";
+						line.text = "Casts a controllable rainbow that gradually increases in power";
 					}
 				}
 			}
@@ -1322,7 +1323,7 @@ namespace ChangesWeapons
 				{
 					if (line.mod == "Terraria" && line.Name == "Tooltip0")
 					{
-						line.text += "Strikes spawn Icicles that impale the target a second time.";
+						line.text += "\nStrikes spawn Icicles that impale the target a second time.";
 					}
 				}
 			}
@@ -1332,7 +1333,7 @@ namespace ChangesWeapons
 				{
 					if (line.mod == "Terraria" && line.Name == "Tooltip0")
 					{
-						line.text += "Fires a spread of Poison Fangs";
+						line.text = "Fires a spread of Poison Fangs";
 					}
 				}
 			}
@@ -1342,7 +1343,7 @@ namespace ChangesWeapons
 				{
 					if (line.mod == "Terraria" && line.Name == "Tooltip0")
 					{
-						line.text += "Fires a spread of Venom Fangs";
+						line.text = "Fires a spread of Venom Fangs";
 					}
 				}
 			}
@@ -1352,7 +1353,7 @@ namespace ChangesWeapons
 				{
 					if (line.mod == "Terraria" && line.Name == "Tooltip0")
 					{
-						line.text += "Fires a burst of lost souls to seek out your opponent";
+						line.text = "Fires a burst of lost souls to seek out your opponent";
 					}
 				}
 			}
@@ -1362,7 +1363,7 @@ namespace ChangesWeapons
 				{
 					if (line.mod == "Terraria" && line.Name == "Tooltip0")
 					{
-						line.text += "Fires a Shadowbeam that grows in power as it bounces off of walls";
+						line.text = "Fires a Shadowbeam that grows in power as it bounces off of walls";
 					}
 				}
 			}

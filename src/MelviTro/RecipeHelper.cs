@@ -69,6 +69,7 @@ namespace MelviTro
             WaldRecipeFinder.SetResult(ItemID.TrueExcalibur, 1);
             WaldRecipeFinder.AddIngredient(ItemID.Excalibur, 1);
             WaldRecipeFinder.AddIngredient(ItemID.BrokenHeroSword, 1);
+            WaldRecipeFinder.AddTile(TileID.MythrilAnvil);
             Recipe WaldRecipe = WaldRecipeFinder.FindExactRecipe();
             if (WaldRecipe != null)
                 new RecipeEditor(WaldRecipe).DeleteRecipe();
@@ -77,6 +78,7 @@ namespace MelviTro
             DajiterrainRecipeFinder.SetResult(ItemID.TrueNightsEdge, 1);
             DajiterrainRecipeFinder.AddIngredient(ItemID.NightsEdge, 1);
             DajiterrainRecipeFinder.AddIngredient(ItemID.BrokenHeroSword, 1);
+            DajiterrainRecipeFinder.AddTile(TileID.MythrilAnvil);
             Recipe DajiterrainRecipe = DajiterrainRecipeFinder.FindExactRecipe();
             if (DajiterrainRecipe != null)
                 new RecipeEditor(DajiterrainRecipe).DeleteRecipe();
@@ -85,6 +87,7 @@ namespace MelviTro
             SurggRecipeFinder.SetResult(ItemID.TerraBlade, 1);
             SurggRecipeFinder.AddIngredient(ItemID.TrueNightsEdge, 1);
             SurggRecipeFinder.AddIngredient(ItemID.TrueExcalibur, 1);
+            SurggRecipeFinder.AddTile(TileID.MythrilAnvil);
             Recipe SurggRecipe = SurggRecipeFinder.FindExactRecipe();
             if (SurggRecipe != null)
                 new RecipeEditor(SurggRecipe).DeleteRecipe();

@@ -302,6 +302,16 @@ namespace Terraria.ID
         public static int StyngerBolt = 1261;
     }
 
+    public static class MessageID
+    {
+        public const byte Unlock = 52;
+    }
+
+    public static class NetmodeID
+    {
+        public const int MultiplayerClient = 1;
+    }
+
     public static class ItemUseStyleID
     {
         public const int HoldingOut = 5;

@@ -1,8 +1,10 @@
 // Stand-in for the game host (Terraria 1.3.5 / tModLoader 0.11): the world's state and its tick, in
-// their plainest working form. No drawing, sound or network: PlaySound does nothing.
+// their plainest working form. No drawing, sound or network: PlaySound and SendData do nothing, and
+// the game is single-player (netMode 0).
 using Microsoft.Xna.Framework;
 using Terraria.Audio;
 using Terraria.ID;
+using Terraria.Localization;
 using Terraria.Utilities;
 
 namespace Terraria
@@ -35,6 +37,7 @@ namespace Terraria
         public static Player LocalPlayer => player[myPlayer];
         public static UnifiedRandom rand = new UnifiedRandom();
         public static bool hardMode;
+        public static int netMode;
         public static uint GameUpdateCount;
         public static Vector2 MouseWorld;
         public static Vector2 screenPosition;
@@ -63,6 +66,11 @@ namespace Terraria
                 if (projectile[i].active)
                     projectile[i].Update(i);
         }
+    }
+
+    public class NetMessage
+    {
+        public static void SendData(int msgType, int remoteClient = -1, int ignoreClient = -1, NetworkText text = null, int number = 0, float number2 = 0f, float number3 = 0f, float number4 = 0f, int number5 = 0, int number6 = 0, int number7 = 0) { }
     }
 
     public static class WorldGen

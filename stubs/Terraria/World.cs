@@ -190,6 +190,10 @@ namespace Terraria.Localization
         /// <summary>The English text of the keys the mods ask for; a key with no text comes back as itself.</summary>
         public static string GetTextValue(string key) => key == "LegacyMisc.37" ? "Any" : key;
     }
+
+    public class NetworkText
+    {
+    }
 }
 
 namespace Terraria.DataStructures
