@@ -14,71 +14,71 @@ namespace MelviTro
         {
             // Any one of these four emblems can fill an ingredient slot that uses this group. The
             // display name is the localized text followed by " Emblem".
-            RecipeGroup group1 = new RecipeGroup(() => Language.GetTextValue("LegacyMisc.37") + " Emblem", new int[] { ItemID.WarriorEmblem, ItemID.RangerEmblem, ItemID.SorcererEmblem, ItemID.SummonerEmblem });
+            RecipeGroup emblemGroup = new RecipeGroup(() => Language.GetTextValue("LegacyMisc.37") + " Emblem", new int[] { ItemID.WarriorEmblem, ItemID.RangerEmblem, ItemID.SorcererEmblem, ItemID.SummonerEmblem });
             // The name "Emblem" must match the string passed to AddRecipeGroup in AddRecipes.
-            RecipeGroup.RegisterGroup("Emblem", group1);
+            RecipeGroup.RegisterGroup("Emblem", emblemGroup);
         }
 
         public override void AddRecipes()
         {
-            ModRecipe mywing = new ModRecipe(this);
-            mywing.AddIngredient(ItemID.CelestialMagnet, 1);
-            mywing.AddIngredient(ItemID.MagicCuffs, 1);
-            mywing.AddIngredient(ItemID.SoulofSight, 20);
-            mywing.AddTile(TileID.TinkerersWorkbench);
-            mywing.SetResult(ItemID.CelestialCuffs, 1);
-            mywing.AddRecipe();
+            ModRecipe cuffs = new ModRecipe(this);
+            cuffs.AddIngredient(ItemID.CelestialMagnet, 1);
+            cuffs.AddIngredient(ItemID.MagicCuffs, 1);
+            cuffs.AddIngredient(ItemID.SoulofSight, 20);
+            cuffs.AddTile(TileID.TinkerersWorkbench);
+            cuffs.SetResult(ItemID.CelestialCuffs, 1);
+            cuffs.AddRecipe();
 
-            ModRecipe roll = new ModRecipe(this);
+            ModRecipe avengerEmblem = new ModRecipe(this);
             // Any single emblem from the group is accepted.
-            roll.AddRecipeGroup("Emblem");
-            roll.AddIngredient(ItemID.SoulofMight, 10);
-            roll.AddTile(TileID.TinkerersWorkbench);
-            roll.SetResult(ItemID.AvengerEmblem, 1);
-            roll.AddRecipe();
+            avengerEmblem.AddRecipeGroup("Emblem");
+            avengerEmblem.AddIngredient(ItemID.SoulofMight, 10);
+            avengerEmblem.AddTile(TileID.TinkerersWorkbench);
+            avengerEmblem.SetResult(ItemID.AvengerEmblem, 1);
+            avengerEmblem.AddRecipe();
 
             // Soul of Fright takes the place of the Soul of Might in the recipe deleted in
             // RecipeHelper.
-            ModRecipe zi = new ModRecipe(this);
-            zi.SetResult(ItemID.Megashark, 1);
-            zi.AddIngredient(ItemID.Minishark, 1);
-            zi.AddIngredient(ItemID.IllegalGunParts, 1);
-            zi.AddIngredient(ItemID.SharkFin, 5);
-            zi.AddIngredient(ItemID.SoulofFright, 20);
-            zi.AddTile(TileID.MythrilAnvil);
-            zi.AddRecipe();
+            ModRecipe megashark = new ModRecipe(this);
+            megashark.SetResult(ItemID.Megashark, 1);
+            megashark.AddIngredient(ItemID.Minishark, 1);
+            megashark.AddIngredient(ItemID.IllegalGunParts, 1);
+            megashark.AddIngredient(ItemID.SharkFin, 5);
+            megashark.AddIngredient(ItemID.SoulofFright, 20);
+            megashark.AddTile(TileID.MythrilAnvil);
+            megashark.AddRecipe();
 
-            ModRecipe arr = new ModRecipe(this);
-            arr.SetResult(ItemID.TrueExcalibur, 1);
-            arr.AddIngredient(ItemID.Excalibur, 1);
+            ModRecipe trueExcalibur = new ModRecipe(this);
+            trueExcalibur.SetResult(ItemID.TrueExcalibur, 1);
+            trueExcalibur.AddIngredient(ItemID.Excalibur, 1);
             // Three souls take the place of the Broken Hero Sword, which moves to the Terra Blade
             // recipe below.
-            arr.AddIngredient(ItemID.SoulofSight, 1);
-            arr.AddIngredient(ItemID.SoulofMight, 1);
-            arr.AddIngredient(ItemID.SoulofFright, 1);
-            arr.AddTile(TileID.MythrilAnvil);
-            arr.AddRecipe();
+            trueExcalibur.AddIngredient(ItemID.SoulofSight, 1);
+            trueExcalibur.AddIngredient(ItemID.SoulofMight, 1);
+            trueExcalibur.AddIngredient(ItemID.SoulofFright, 1);
+            trueExcalibur.AddTile(TileID.MythrilAnvil);
+            trueExcalibur.AddRecipe();
 
-            ModRecipe est = new ModRecipe(this);
-            est.SetResult(ItemID.TrueNightsEdge, 1);
-            est.AddIngredient(ItemID.NightsEdge, 1);
-            est.AddIngredient(ItemID.SoulofMight, 1);
-            est.AddIngredient(ItemID.SoulofFright, 1);
-            est.AddIngredient(ItemID.SoulofSight, 1);
-            est.AddTile(TileID.MythrilAnvil);
-            est.AddRecipe();
+            ModRecipe trueNightsEdge = new ModRecipe(this);
+            trueNightsEdge.SetResult(ItemID.TrueNightsEdge, 1);
+            trueNightsEdge.AddIngredient(ItemID.NightsEdge, 1);
+            trueNightsEdge.AddIngredient(ItemID.SoulofMight, 1);
+            trueNightsEdge.AddIngredient(ItemID.SoulofFright, 1);
+            trueNightsEdge.AddIngredient(ItemID.SoulofSight, 1);
+            trueNightsEdge.AddTile(TileID.MythrilAnvil);
+            trueNightsEdge.AddRecipe();
 
-            ModRecipe nu = new ModRecipe(this);
-            nu.SetResult(ItemID.TerraBlade, 1);
-            nu.AddIngredient(ItemID.TrueNightsEdge, 1);
-            nu.AddIngredient(ItemID.TrueExcalibur, 1);
-            nu.AddIngredient(ItemID.BrokenHeroSword, 1);
-            nu.AddTile(TileID.MythrilAnvil);
-            nu.AddRecipe();
+            ModRecipe terraBlade = new ModRecipe(this);
+            terraBlade.SetResult(ItemID.TerraBlade, 1);
+            terraBlade.AddIngredient(ItemID.TrueNightsEdge, 1);
+            terraBlade.AddIngredient(ItemID.TrueExcalibur, 1);
+            terraBlade.AddIngredient(ItemID.BrokenHeroSword, 1);
+            terraBlade.AddTile(TileID.MythrilAnvil);
+            terraBlade.AddRecipe();
 
             // Deletion uses FindExactRecipe with the vanilla ingredient lists, so the recipes
             // added above, which differ from them, are not matched.
-            RecipeHelper.ExampleRecipeEditing();
+            RecipeHelper.DeleteReplacedRecipes();
             //removes the vanilla recipes that the ones above replace
         }
     }
