@@ -22,7 +22,7 @@ namespace ChangesProjectiles
         /// Static, so one counter is shared by all projectiles in the process, not reset per
         /// projectile or per type.
         /// </summary>
-        static int tillinsta = 0;
+        static int hitCount = 0;
         /// <summary>
         /// Never assigned here, so the modulus in ModifyHitNPC stays at 15.
         /// </summary>
@@ -323,12 +323,12 @@ namespace ChangesProjectiles
                         bool hasTarget = false;
                         float closestDistance = 300f;
                         // Scans all 200 NPC slots for the nearest valid target within 300 pixels.
-                        for (int n = 0; n < 200; n++)
+                        for (int n = 0; n < Main.maxNPCs; n++)
                         {
                             if (Main.npc[n].active && !Main.npc[n].dontTakeDamage && !Main.npc[n].friendly && Main.npc[n].lifeMax > 5 && !Main.npc[n].immortal)
                             {
                                 Vector2 offset = Main.npc[n].Center - projectile.Center;
-                                float distance = (float)Math.Sqrt((double)(offset.X * offset.X + offset.Y * offset.Y));
+                                float distance = (float)Math.Sqrt(offset.X * offset.X + offset.Y * offset.Y);
                                 if (distance < closestDistance)
                                 {
                                     targetOffset = offset;
@@ -371,7 +371,7 @@ namespace ChangesProjectiles
                         if (shrink)
                         {
                             projectile.localAI[1] = 0f;
-                            projectile.damage = (int)projectile.damage - 1;
+                            projectile.damage = projectile.damage - 1;
                         }
 
                         projectile.scale *= 0.997f;
@@ -409,7 +409,7 @@ namespace ChangesProjectiles
                             if (projectile.localAI[1] > 90f)
                             {
                                 projectile.localAI[1] = 90f;
-                                for (int n = 0; n < 200; n++)
+                                for (int n = 0; n < Main.maxNPCs; n++)
                                 {
                                     if (Main.npc[n].CanBeChasedBy(this))
                                     {
@@ -498,9 +498,9 @@ namespace ChangesProjectiles
                             Main.PlaySound(SoundID.DD2_MonkStaffGroundImpact, (int)projectile.position.X, (int)projectile.position.Y);
                             for (int d = 0; d < 25; d++)
                             {
-                                Dust dust2 = Dust.NewDustDirect(projectile.position, projectile.width, projectile.height, 64, 10f, 10f, 0, default(Color), 2f);
-                                dust2.velocity = dust2.velocity * Main.rand.NextFloat(-1.5f, 1.5f);
-                                dust2.noGravity = true;
+                                Dust dust = Dust.NewDustDirect(projectile.position, projectile.width, projectile.height, 64, 10f, 10f, 0, default(Color), 2f);
+                                dust.velocity = dust.velocity * Main.rand.NextFloat(-1.5f, 1.5f);
+                                dust.noGravity = true;
                             }
 
                             projectile.localAI[1] = 45f;
@@ -520,7 +520,7 @@ namespace ChangesProjectiles
                         Vector2 targetOffset = Vector2.Zero;
                         bool hasTarget = false;
                         float closestDistance = 30000f;
-                        for (int n = 0; n < 200; n++)
+                        for (int n = 0; n < Main.maxNPCs; n++)
                         {
                             // Only NPCs that pass both CanBeChasedBy and the explicit checks are
                             // candidates, within 30000 pixels.
@@ -636,7 +636,7 @@ namespace ChangesProjectiles
                     {
                         float distanceX = projectile.position.X - Main.player[Main.myPlayer].position.X;
                         float distanceY = projectile.position.Y - Main.player[Main.myPlayer].position.Y;
-                        float distance = (float)Math.Sqrt((double)(distanceX * distanceX + distanceY * distanceY));
+                        float distance = (float)Math.Sqrt(distanceX * distanceX + distanceY * distanceY);
                         // Distance from the local player is truncated into whole 200-pixel steps.
                         // At 450 pixels the multiplier is 1 + 2 = 3.
                         damage *= 1 + (int)distance / 200;
@@ -660,28 +660,24 @@ namespace ChangesProjectiles
                 case 481:
                     // Every 15th hit of this type, counted across all such projectiles, becomes a
                     // 10x non-crit hit.
-                    if ((tillinsta = tillinsta + 1) % (shootDelay + 15) == 0)
+                    if ((hitCount = hitCount + 1) % (shootDelay + 15) == 0)
                     {
                         crit = false;
                         damage *= 10;
                         // Healing is 1% of the boosted damage. A base of 50 becomes 500, which
                         // heals 5. Nothing is spawned when this rounds to 0 or the player has no
                         // lifeSteal budget left.
-                        float lifes = damage * 0.01f;
-                        if ((int)lifes != 0 && Main.player[Main.myPlayer].lifeSteal > 0)
+                        float healAmount = damage * 0.01f;
+                        if ((int)healAmount != 0 && Main.player[Main.myPlayer].lifeSteal > 0)
                         {
-                            Main.player[Main.myPlayer].lifeSteal -= lifes;
-
-                            int savedOwner = projectile.owner;
-
-
-                            Projectile.NewProjectile(target.position.X, target.position.Y, (float)0.0, (float)0.0, ProjectileID.VampireHeal, 0, 0, projectile.owner, (float)savedOwner, lifes);
+                            Main.player[Main.myPlayer].lifeSteal -= healAmount;
+                            Projectile.NewProjectile(target.position.X, target.position.Y, 0f, 0f, ProjectileID.VampireHeal, 0, 0, projectile.owner, projectile.owner, healAmount);
                         }
                         Main.PlaySound(SoundID.NPCDeath6, -1, -1);
 
                         // The upper bound is rerolled on every iteration, so the dust count varies
                         // between runs.
-                        for (int d3 = 0; d3 < Main.rand.Next(15, 20); d3++)
+                        for (int d = 0; d < Main.rand.Next(15, 20); d++)
                         {
                             Dust dust = Dust.NewDustDirect(target.position, target.width, target.height, 115, 0.0f, 0.0f, 0, new Color(), Main.rand.Next(10, 13) * 0.1f);
                             dust.noLight = true;
@@ -704,7 +700,7 @@ namespace ChangesProjectiles
                     }
                     break;
                 case 661:
-                    damage = (int)((double)damage * 0.8);
+                    damage = (int)(damage * 0.8);
                     break;
 
                 case ProjectileID.CrystalShard:
@@ -712,8 +708,8 @@ namespace ChangesProjectiles
                         // Halves damage first, then adds half the remaining defense as in the
                         // group above.
                         damage = damage - (int)(damage * 0.5);
-                        Player player2 = Main.player[projectile.owner];
-                        int remainingDefense = target.defense - player2.armorPenetration;
+                        Player player = Main.player[projectile.owner];
+                        int remainingDefense = target.defense - player.armorPenetration;
                         target.ichor = false;
                         target.betsysCurse = false;
                         if (remainingDefense < 0)
@@ -728,8 +724,8 @@ namespace ChangesProjectiles
                     {
                         // Adds 30% first, then adds half the remaining defense.
                         damage = damage + (int)(damage * 0.3);
-                        Player player3 = Main.player[projectile.owner];
-                        int remainingDefense = target.defense - player3.armorPenetration;
+                        Player player = Main.player[projectile.owner];
+                        int remainingDefense = target.defense - player.armorPenetration;
                         target.ichor = false;
                         target.betsysCurse = false;
                         if (remainingDefense < 0)
@@ -762,7 +758,7 @@ namespace ChangesProjectiles
             // item applies the burn again to melee hits.
             while (i < 8 + Main.LocalPlayer.extraAccessorySlots)
             {
-                if (Main.LocalPlayer.armor[i].type == 1343 && projectile.melee)
+                if (Main.LocalPlayer.armor[i].type == ItemID.FireGauntlet && projectile.melee)
                 {
                     // At meleeSpeed 1 this gives 60 / 0.94 ≈ 63 ticks.
                     float duration = (60f / Main.LocalPlayer.meleeSpeed) / (Main.LocalPlayer.meleeSpeed * 0.94f);
@@ -788,7 +784,7 @@ namespace ChangesProjectiles
                         int targetCount = 0;
                         int maxDetectionRange = 700;
                         int minDetectionRange = 20;
-                        for (int n = 0; n < 200; n++)
+                        for (int n = 0; n < Main.maxNPCs; n++)
                         {
                             if (Main.npc[n].CanBeChasedBy(this))
                             {
@@ -846,15 +842,15 @@ namespace ChangesProjectiles
                         float spawnX = projectile.position.X + Main.rand.Next(-400, 400);
                         float spawnY = projectile.position.Y - Main.rand.Next(600, 900);
                         Vector2 spawnPosition = new Vector2(spawnX, spawnY);
-                        float speedX = (projectile.position.X + (float)(projectile.width / 2)) - spawnPosition.X;
-                        float speedY = (projectile.position.Y + (float)(projectile.height / 2)) - spawnPosition.Y;
+                        float speedX = (projectile.position.X + projectile.width / 2) - spawnPosition.X;
+                        float speedY = (projectile.position.Y + projectile.height / 2) - spawnPosition.Y;
                         float fallSpeed = 22f;
                         float scaleFactor = (float)Math.Sqrt((speedX * speedX + speedY * speedY));
                         scaleFactor = fallSpeed / scaleFactor;
                         speedX *= scaleFactor;
                         speedY *= scaleFactor;
                         // The star carries 80% of the arrow's current damage, rounded down.
-                        int starDamage = (int)((double)projectile.damage * 0.8);
+                        int starDamage = (int)(projectile.damage * 0.8);
                         int starIndex = Projectile.NewProjectile(spawnX, spawnY, speedX, speedY, ProjectileID.HallowStar, starDamage, projectile.knockBack, projectile.owner);
                         // Stores the arrow's Y so the star can use it as a reference height.
                         Main.projectile[starIndex].ai[1] = projectile.position.Y;
@@ -868,12 +864,12 @@ namespace ChangesProjectiles
                         direction *= 15f / length;
                         var offsetX = Main.rand.Next(0, 40);
                         int offsetY = Main.rand.Next(0, 40);
-                        float spawnX = (float)Main.player[Main.myPlayer].position.X + offsetX;
-                        float spawnY = (float)Main.player[Main.myPlayer].position.Y + offsetY;
+                        float spawnX = Main.player[Main.myPlayer].position.X + offsetX;
+                        float spawnY = Main.player[Main.myPlayer].position.Y + offsetY;
                         // The spawn point is the player's top-left corner plus 0–39 pixels on each
                         // axis.
                         Projectile.NewProjectile(spawnX, spawnY, direction.X, direction.Y, ModContent.ProjectileType<MelviTro.Projectiles.BabyMechanicalPiranha>(), projectile.damage, 0f, Main.myPlayer, 0.0f, 0.0f);
-                        for (int d3 = 0; d3 < Main.rand.Next(8, 12); d3++)
+                        for (int d = 0; d < Main.rand.Next(8, 12); d++)
                         {
                             Dust dust = Dust.NewDustDirect(target.position, target.width, target.height, 115, 0.0f, 0.0f, 0, new Color(), Main.rand.Next(8, 12) * 0.1f);
                             dust.noLight = true;
@@ -900,7 +896,7 @@ namespace ChangesProjectiles
                     {
                         float x = (0f - projectile.velocity.X) * Main.rand.Next(40, 70) * 0.01f + Main.rand.Next(-20, 21) * 0.5f;
                         float y = (0f - projectile.velocity.Y) * Main.rand.Next(40, 70) * 0.01f + Main.rand.Next(-20, 21) * 0.5f;
-                        Projectile.NewProjectile(projectile.position.X + x, projectile.position.Y + y, x, y, 90, 1, 0, projectile.owner, 0, 0);
+                        Projectile.NewProjectile(projectile.position.X + x, projectile.position.Y + y, x, y, ProjectileID.CrystalShard, 1, 0, projectile.owner, 0, 0);
                     }
                     break;
                 case 562:
@@ -914,23 +910,23 @@ namespace ChangesProjectiles
                     break;
                 case ProjectileID.Anchor:
                     {
-                        int lol = 6;
+                        int boltCount = 6;
                         // AnchorHit is per projectile, so only the first hit of each thrown anchor
                         // spawns the bolts.
                         AnchorHit++;
                         if (AnchorHit == 1)
                         {
-                            for (int d = 0; d < lol; ++d)
+                            for (int d = 0; d < boltCount; ++d)
                             {
                                 Main.PlaySound(SoundID.Item92, (int)projectile.position.X, (int)projectile.position.Y);
-                                float x = target.position.X + (float)Main.rand.Next(-800, 800);
-                                float y = target.position.Y - (float)Main.rand.Next(800, 1200);
+                                float x = target.position.X + Main.rand.Next(-800, 800);
+                                float y = target.position.Y - Main.rand.Next(800, 1200);
                                 Vector2 spawnPosition = new Vector2(x, y);
-                                float previousYStone = Main.rand.Next(7, 11);
+                                float heightMultiple = Main.rand.Next(7, 11);
                                 // Bolts spawn 800 left to 799 right and 800–1199 above the target,
                                 // aimed below it by a random 7–10 times its height, at speed 20.
-                                float speedX = (target.position.X + (float)(target.width) * 2) - spawnPosition.X;
-                                float speedY = (target.position.Y + (float)(target.height) * previousYStone) - spawnPosition.Y;
+                                float speedX = (target.position.X + target.width * 2) - spawnPosition.X;
+                                float speedY = (target.position.Y + target.height * heightMultiple) - spawnPosition.Y;
                                 float speed = 20f;
                                 float speedScale = (float)Math.Sqrt(speedX * speedX + speedY * speedY);
                                 speedScale = speed / speedScale;
@@ -949,8 +945,8 @@ namespace ChangesProjectiles
                 case ProjectileID.TheMeatball:
                     {
                         // At meleeSpeed 1 the Decay buff lasts 180 / 0.94 ≈ 191 ticks.
-                        float lul = (float)(180f / Main.LocalPlayer.meleeSpeed) / (Main.LocalPlayer.meleeSpeed * 0.94f);
-                        target.AddBuff(ModContent.BuffType<MelviTro.Buffs.Decay>(), (int)lul, true);
+                        float duration = (180f / Main.LocalPlayer.meleeSpeed) / (Main.LocalPlayer.meleeSpeed * 0.94f);
+                        target.AddBuff(ModContent.BuffType<MelviTro.Buffs.Decay>(), (int)duration, true);
                         break;
                     }
                 case ProjectileID.Daybreak:
@@ -958,8 +954,7 @@ namespace ChangesProjectiles
                         // There is a one in (int)(12 * meleeSpeed) chance. At meleeSpeed 1 that is
                         // 1 in 12. If the product truncates to 0 or 1, Next returns 0, so the buff
                         // always applies.
-                        var speed2 = Main.rand.Next((int)(12f * Main.LocalPlayer.meleeSpeed)) == 0;
-                        if (speed2)
+                        if (Main.rand.Next((int)(12f * Main.LocalPlayer.meleeSpeed)) == 0)
                         {
                             target.AddBuff(ModContent.BuffType<MelviTro.Buffs.Omegaburn>(), 60, true);
                             Main.PlaySound(SoundID.Item74, -1, -1);
@@ -987,39 +982,38 @@ namespace ChangesProjectiles
                     if (Hit != 2)
                     {
                         List<NPC> targetsInRange = new List<NPC>();
-                        for (int n = 0; n < 200; n = n + 1)
+                        for (int n = 0; n < Main.maxNPCs; n = n + 1)
                         {
-                            NPC nPC = Main.npc[n];
-                            if (nPC.CanBeChasedBy(this, false) && projectile.Distance(nPC.Center) < 800f)
+                            NPC npc = Main.npc[n];
+                            if (npc.CanBeChasedBy(this, false) && projectile.Distance(npc.Center) < 800f)
                             {
-                                targetsInRange.Add(nPC);
+                                targetsInRange.Add(npc);
                             }
                         }
                         Vector2 targetCenter = projectile.Center;
                         Vector2 targetVelocity = Vector2.Zero;
                         if (targetsInRange.Count > 0)
                         {
-                            var Number = Main.rand.Next(targetsInRange.Count);
-                            NPC nPC2 = targetsInRange[Number];
-                            targetCenter = nPC2.Center;
-                            targetVelocity = nPC2.velocity;
+                            NPC chosen = targetsInRange[Main.rand.Next(targetsInRange.Count)];
+                            targetCenter = chosen.Center;
+                            targetVelocity = chosen.velocity;
                         }
                         // side is -1 or 1. The spawn is 120 pixels on the opposite side, aimed at
                         // where a random nearby NPC will be in 15 ticks, or at the hit point when
                         // none is in range.
                         int side = Main.rand.Next(2) * 2 - 1;
-                        Vector2 value = new Vector2(side * (4f + Main.rand.Next(3)), 0f);
-                        Vector2 spawnPosition = targetCenter + new Vector2((float)(-(float)side * 120), 0f);
-                        value += (targetCenter + targetVelocity * 15f - spawnPosition).SafeNormalize(Vector2.Zero) * 2f;
-                        Projectile.NewProjectile(spawnPosition, value, 700, projectile.damage, 0f, projectile.owner);
+                        Vector2 velocity = new Vector2(side * (4f + Main.rand.Next(3)), 0f);
+                        Vector2 spawnPosition = targetCenter + new Vector2(-side * 120, 0f);
+                        velocity += (targetCenter + targetVelocity * 15f - spawnPosition).SafeNormalize(Vector2.Zero) * 2f;
+                        Projectile.NewProjectile(spawnPosition, velocity, 700, projectile.damage, 0f, projectile.owner);
                     }
                     break;
                 case ProjectileID.PalladiumPike:
                     {
                         // At meleeSpeed 1 this lasts 300 / 0.94 ≈ 319 ticks and is applied to the
                         // local player, not the target.
-                        float moklol = (float)(300f / Main.LocalPlayer.meleeSpeed) / (Main.LocalPlayer.meleeSpeed * 0.94f);
-                        Main.LocalPlayer.AddBuff(58, (int)moklol, true);
+                        float duration = (300f / Main.LocalPlayer.meleeSpeed) / (Main.LocalPlayer.meleeSpeed * 0.94f);
+                        Main.LocalPlayer.AddBuff(58, (int)duration, true);
                         break;
                     }
                 case ProjectileID.OrichalcumHalberd:
@@ -1034,13 +1028,13 @@ namespace ChangesProjectiles
                         float speedY = (target.position.Y - spawnPosition.Y) * 0.03f;
                         if (Main.LocalPlayer.direction == -1)
                         {
-                            Vector2 rightEdge = new Vector2(screenX + (float)Main.screenWidth, screenY);
+                            Vector2 rightEdge = new Vector2(screenX + Main.screenWidth, screenY);
                             float speedXFromRight = (rightEdge.X - target.position.X) * -0.03f;
-                            Projectile.NewProjectile(screenX + (float)Main.screenWidth, screenY, speedXFromRight, speedY, 221, 36, knockback, Main.myPlayer);
+                            Projectile.NewProjectile(screenX + Main.screenWidth, screenY, speedXFromRight, speedY, ProjectileID.FlowerPetal, 36, knockback, Main.myPlayer);
                         }
                         else
                         {
-                            Projectile.NewProjectile(screenX, screenY, speedX, speedY, 221, 36, knockback, Main.myPlayer);
+                            Projectile.NewProjectile(screenX, screenY, speedX, speedY, ProjectileID.FlowerPetal, 36, knockback, Main.myPlayer);
                         }
                         break;
                     }
@@ -1106,7 +1100,7 @@ namespace ChangesProjectiles
                         // The bolt spawns 220 pixels behind the direction the target faces and
                         // flies toward it at speed 20.
                         Vector2 spawnPosition = new Vector2(target.position.X - offset * target.direction);
-                        int boltSpeedX = (int)(20 * target.direction);
+                        int boltSpeedX = 20 * target.direction;
                         Projectile.NewProjectile(spawnPosition.X, target.position.Y - 200, boltSpeedX, 20f, ModContent.ProjectileType<MelviTro.Projectiles.FrostBolt>(), damage, knockback, Main.myPlayer);
                         break;
                     }
@@ -1123,7 +1117,7 @@ namespace ChangesProjectiles
             {
                 // Returning false skips the default death behavior. A star is spawned in its place
                 // instead.
-                case 91:
+                case ProjectileID.HolyArrow:
                     Main.PlaySound(SoundID.Item10, projectile.position);
                     for (int j = 0; j < 10; j++)
                     {
@@ -1137,20 +1131,20 @@ namespace ChangesProjectiles
                     float spawnX = projectile.position.X + Main.rand.Next(-400, 400);
                     float spawnY = projectile.position.Y - Main.rand.Next(600, 900);
                     Vector2 spawnPosition = new Vector2(spawnX, spawnY);
-                    float speedX = (projectile.position.X + (float)(projectile.width / 2)) - spawnPosition.X;
-                    float speedY = (projectile.position.Y + (float)(projectile.height / 2)) - spawnPosition.Y;
+                    float speedX = (projectile.position.X + projectile.width / 2) - spawnPosition.X;
+                    float speedY = (projectile.position.Y + projectile.height / 2) - spawnPosition.Y;
                     float fallSpeed = 22f;
                     float scaleFactor = (float)Math.Sqrt((speedX * speedX + speedY * speedY));
                     scaleFactor = fallSpeed / scaleFactor;
                     speedX *= scaleFactor;
                     speedY *= scaleFactor;
-                    int starDamage = (int)((double)projectile.damage * 0.8);
-                    int starIndex = Projectile.NewProjectile(spawnX, spawnY, speedX, speedY, 92, starDamage, projectile.knockBack, projectile.owner);
+                    int starDamage = (int)(projectile.damage * 0.8);
+                    int starIndex = Projectile.NewProjectile(spawnX, spawnY, speedX, speedY, ProjectileID.HallowStar, starDamage, projectile.knockBack, projectile.owner);
                     Main.projectile[starIndex].ai[1] = projectile.position.Y;
                     // Marks the spawned star with ai[0] = 1.
                     Main.projectile[starIndex].ai[0] = 1;
                     return false;
-                case 92:
+                case ProjectileID.HallowStar:
                     // This type's default death behavior is always suppressed.
                     return false;
             }
@@ -1164,49 +1158,49 @@ namespace ChangesProjectiles
                 case ProjectileID.BoneArrow:
                     // Drops 1 or 2 bones, because the upper bound is exclusive. Each deals 40% of
                     // the arrow's damage.
-                    var speed2 = Main.rand.Next(1, 3);
-                    for (int i = 0; i < speed2; i++)
+                    var boneCount = Main.rand.Next(1, 3);
+                    for (int i = 0; i < boneCount; i++)
                     {
-                        float BoulderSpeedX = (0f - projectile.velocity.X) * Main.rand.Next(40, 70) * 0.01f + Main.rand.Next(-20, 21) * 0.1f;
-                        float BoulderSpeedY = (0f - projectile.velocity.Y) * Main.rand.Next(40, 70) * 0.01f + Main.rand.Next(-20, 21) * 0.1f;
-                        Projectile.NewProjectile(projectile.position.X, projectile.position.Y, BoulderSpeedX, BoulderSpeedY, ModContent.ProjectileType<MelviTro.Projectiles.Bone>(), (int)(projectile.damage * 0.4), 0f, projectile.owner);
+                        float boneSpeedX = (0f - projectile.velocity.X) * Main.rand.Next(40, 70) * 0.01f + Main.rand.Next(-20, 21) * 0.1f;
+                        float boneSpeedY = (0f - projectile.velocity.Y) * Main.rand.Next(40, 70) * 0.01f + Main.rand.Next(-20, 21) * 0.1f;
+                        Projectile.NewProjectile(projectile.position.X, projectile.position.Y, boneSpeedX, boneSpeedY, ModContent.ProjectileType<MelviTro.Projectiles.Bone>(), (int)(projectile.damage * 0.4), 0f, projectile.owner);
                     }
                     break;
                 case ProjectileID.ToxicFlask:
                     // The drop count is scale cubed, truncated. Scale 1 gives 1 drop, and the 1.5
                     // cap gives 3.375, so 3 drops.
-                    var speed4 = (int)(1 * Math.Pow(projectile.scale, 3));
-                    for (int i = 0; i < speed4; i++)
+                    var dropCount = (int)Math.Pow(projectile.scale, 3);
+                    for (int i = 0; i < dropCount; i++)
                     {
                         // The horizontal offset and speed range from -2 to 1. Each drop inherits
                         // the flask's scale and 67% of its damage.
-                        float ToxicAngle = Main.rand.Next(-2, 2);
-                        float ToxicDropSpeedY = Main.rand.NextFloat(10, 20);
-                        int proj1 = Projectile.NewProjectile(projectile.position.X + ToxicAngle, projectile.position.Y, ToxicAngle, ToxicDropSpeedY, ModContent.ProjectileType<MelviTro.Projectiles.ToxicDrop>(), (int)(projectile.damage * 0.67), 0f, projectile.owner);
-                        Main.projectile[proj1].scale *= projectile.scale;
+                        float dropSpeedX = Main.rand.Next(-2, 2);
+                        float dropSpeedY = Main.rand.NextFloat(10, 20);
+                        int dropIndex = Projectile.NewProjectile(projectile.position.X + dropSpeedX, projectile.position.Y, dropSpeedX, dropSpeedY, ModContent.ProjectileType<MelviTro.Projectiles.ToxicDrop>(), (int)(projectile.damage * 0.67), 0f, projectile.owner);
+                        Main.projectile[dropIndex].scale *= projectile.scale;
 
                     }
                     break;
                 case ProjectileID.GrenadeI:
                 case ProjectileID.GrenadeII:
                     // Spawns 4 or 5 pieces. Each axis speed is in [-20, 20), with 25% damage.
-                    var shrapnelSpeed = Main.rand.Next(4, 6);
-                    for (int i = 0; i < shrapnelSpeed; i++)
+                    var shrapnelCount = Main.rand.Next(4, 6);
+                    for (int i = 0; i < shrapnelCount; i++)
                     {
-                        float shrapnelVelocity = Main.rand.NextFloat(-4, 4) * 5;
-                        float shrapnelVelocity2 = Main.rand.NextFloat(-4, 4) * 5;
-                        var proj2 = Projectile.NewProjectile(projectile.position.X, projectile.position.Y, shrapnelVelocity, shrapnelVelocity2, ModContent.ProjectileType<MelviTro.Projectiles.Shrapnel>(), (int)(projectile.damage * 0.25), 0f, projectile.owner);
+                        float shrapnelSpeedX = Main.rand.NextFloat(-4, 4) * 5;
+                        float shrapnelSpeedY = Main.rand.NextFloat(-4, 4) * 5;
+                        Projectile.NewProjectile(projectile.position.X, projectile.position.Y, shrapnelSpeedX, shrapnelSpeedY, ModContent.ProjectileType<MelviTro.Projectiles.Shrapnel>(), (int)(projectile.damage * 0.25), 0f, projectile.owner);
                     }
                     break;
                 case ProjectileID.GrenadeIII:
                 case ProjectileID.GrenadeIV:
                     // Spawns 5 or 6 pieces with the same speed range and 25% damage.
-                    var shrapnelSpeed2 = Main.rand.Next(5, 7);
-                    for (int i = 0; i < shrapnelSpeed2; i++)
+                    var largerShrapnelCount = Main.rand.Next(5, 7);
+                    for (int i = 0; i < largerShrapnelCount; i++)
                     {
-                        float shrapnelVelocity3 = Main.rand.NextFloat(-4, 4) * 5;
-                        float shrapnelVelocity4 = Main.rand.NextFloat(-4, 4) * 5;
-                        var proj3 = Projectile.NewProjectile(projectile.position.X, projectile.position.Y, shrapnelVelocity3, shrapnelVelocity4, ModContent.ProjectileType<MelviTro.Projectiles.Shrapnel>(), (int)(projectile.damage * 0.25), 0f, projectile.owner);
+                        float shrapnelSpeedX = Main.rand.NextFloat(-4, 4) * 5;
+                        float shrapnelSpeedY = Main.rand.NextFloat(-4, 4) * 5;
+                        Projectile.NewProjectile(projectile.position.X, projectile.position.Y, shrapnelSpeedX, shrapnelSpeedY, ModContent.ProjectileType<MelviTro.Projectiles.Shrapnel>(), (int)(projectile.damage * 0.25), 0f, projectile.owner);
                     }
                     break;                
             }
