@@ -947,28 +947,28 @@ namespace ChangesWeapons
 						case ItemID.CursedFlames:
 						{
 							Projectile.NewProjectile(position.X, position.Y, speedX, speedY, ModContent.ProjectileType<Projectiles.CursedFlamethrower>(), damage, knockBack, player.whoAmI);
-							Vector2 perturbedSpeed3 = new Vector2(speedX, speedY).RotatedByRandom(MathHelper.ToRadians(40));
-							speedX = perturbedSpeed3.X;
-							speedY = perturbedSpeed3.Y;
+							Vector2 perturbedSpeed = new Vector2(speedX, speedY).RotatedByRandom(MathHelper.ToRadians(40));
+							speedX = perturbedSpeed.X;
+							speedY = perturbedSpeed.Y;
 						return true;
 						}
 
 						case ItemID.StaffofEarth:
 							// Spawns 2 or 3 rocks, since Next(2) gives 0 or 1.
-							int numberProjectiles2 = 2 + Main.rand.Next(2);
-							for (int i = 0; i < numberProjectiles2; ++i)
+							int rockCount = 2 + Main.rand.Next(2);
+							for (int i = 0; i < rockCount; ++i)
 							{
 							//rotate
-							Vector2 perturbedSpeed2 = new Vector2(speedX, speedY).RotatedByRandom(MathHelper.ToRadians(22));
-							// NextFloat(numberProjectiles2) is in [0, n), so scale2 is in (1 −
-							// n/2, 1]. Adding the vector times scale2 gives (1 + scale2) × speed,
-							// then × 0.4. For example, with n = 2 and a roll of 0.5, scale2 = 0.75
+							Vector2 perturbedSpeed = new Vector2(speedX, speedY).RotatedByRandom(MathHelper.ToRadians(22));
+							// NextFloat(rockCount) is in [0, n), so scale is in (1 −
+							// n/2, 1]. Adding the vector times scale gives (1 + scale) × speed,
+							// then × 0.4. For example, with n = 2 and a roll of 0.5, scale = 0.75
 							// and the rock moves at 0.7 × the original speed. With n = 3 it can
 							// even move backwards.
-							float scale2 = 1f - (Main.rand.NextFloat(numberProjectiles2) * 0.5f);
-							perturbedSpeed2 += perturbedSpeed2 * scale2;
+							float scale = 1f - (Main.rand.NextFloat(rockCount) * 0.5f);
+							perturbedSpeed += perturbedSpeed * scale;
 							//Projectile
-							Projectile.NewProjectile(position.X, position.Y, perturbedSpeed2.X * 0.4f, perturbedSpeed2.Y * 0.4f, ModContent.ProjectileType<Projectiles.LittleRocky>(), damage, knockBack, player.whoAmI);
+							Projectile.NewProjectile(position.X, position.Y, perturbedSpeed.X * 0.4f, perturbedSpeed.Y * 0.4f, ModContent.ProjectileType<Projectiles.LittleRocky>(), damage, knockBack, player.whoAmI);
 							}
 						return true;
 
@@ -985,22 +985,22 @@ namespace ChangesWeapons
 
 					case ItemID.TheHorsemansBlade:
 						{
-							int Hmax = Main.LogicCheckScreenHeight;
-							int Wmax = Main.LogicCheckScreenWidth;
-							int Hvalue = Main.rand.Next(100, 300);
-							int Wvalue = Main.rand.Next(100, 300);
-							// Both branches cancel the random roll. Hvalue ends up at +Wmax/2 or
-							// −Wmax/2, so the pumpkin spawns half a logical screen width to one
+							int screenHeight = Main.LogicCheckScreenHeight;
+							int screenWidth = Main.LogicCheckScreenWidth;
+							int spawnX = Main.rand.Next(100, 300);
+							int spawnY = Main.rand.Next(100, 300);
+							// Both branches cancel the random roll. spawnX ends up at +screenWidth/2 or
+							// −screenWidth/2, so the pumpkin spawns half a logical screen width to one
 							// side of the player, e.g. ±960 for a width of 1920.
-							Hvalue = ((Main.rand.Next(2) != 0) ? (Hvalue + (Wmax / 2 - Hvalue)) : (Hvalue - (Wmax / 2 + Hvalue)));
-							// Likewise Wvalue ends up at ±Hmax/2, so the vertical offset is half
+							spawnX = ((Main.rand.Next(2) != 0) ? (spawnX + (screenWidth / 2 - spawnX)) : (spawnX - (screenWidth / 2 + spawnX)));
+							// Likewise spawnY ends up at ±screenHeight/2, so the vertical offset is half
 							// the logical screen height above or below the player.
-							Wvalue = ((Main.rand.Next(2) != 0) ? (Wvalue + (Hmax / 2 - Wvalue)) : (Wvalue - (Hmax / 2 + Wvalue)));
-							Hvalue += (int)player.position.X;
-							Wvalue += (int)player.position.Y;
+							spawnY = ((Main.rand.Next(2) != 0) ? (spawnY + (screenHeight / 2 - spawnY)) : (spawnY - (screenHeight / 2 + spawnY)));
+							spawnX += (int)player.position.X;
+							spawnY += (int)player.position.Y;
 							// Speed is item.shootSpeed on both axes, so the pumpkin always starts
 							// moving down and to the right, whichever side it spawned on.
-							Projectile.NewProjectile(Hvalue, Wvalue, item.shootSpeed, item.shootSpeed, ModContent.ProjectileType<Projectiles.FlaminJack>(), damage, item.knockBack, player.whoAmI);
+							Projectile.NewProjectile(spawnX, spawnY, item.shootSpeed, item.shootSpeed, ModContent.ProjectileType<Projectiles.FlaminJack>(), damage, item.knockBack, player.whoAmI);
 							return true;
 						}
 
@@ -1036,17 +1036,17 @@ namespace ChangesWeapons
 							}
 							for (int i = 0; i < lightCount; i++)
 							{
-								Vector2 perturbedSpeed2 = new Vector2(speedX, speedY).RotatedByRandom(MathHelper.ToRadians(24));
-								float scale2 = 1f - (Main.rand.NextFloat() * 0.6f);
-								perturbedSpeed2 *= scale2;
-								Projectile.NewProjectile(position.X, position.Y, perturbedSpeed2.X * 0.95f, perturbedSpeed2.Y * 0.95f, ModContent.ProjectileType<Projectiles.LightsLong>(), damage, knockBack * 1.5f, player.whoAmI);
+								Vector2 perturbedSpeed = new Vector2(speedX, speedY).RotatedByRandom(MathHelper.ToRadians(24));
+								float scale = 1f - (Main.rand.NextFloat() * 0.6f);
+								perturbedSpeed *= scale;
+								Projectile.NewProjectile(position.X, position.Y, perturbedSpeed.X * 0.95f, perturbedSpeed.Y * 0.95f, ModContent.ProjectileType<Projectiles.LightsLong>(), damage, knockBack * 1.5f, player.whoAmI);
 							}
 							for (int i = 0; i < ornamentCount; i++)
 							{
-								Vector2 perturbedSpeed3 = new Vector2(speedX, speedY).RotatedByRandom(MathHelper.ToRadians(30));
-								float scale3 = 1f - (Main.rand.NextFloat() * 0.6f);
-								perturbedSpeed3 *= scale3;
-								Projectile.NewProjectile(position.X, position.Y, perturbedSpeed3.X * 1.2f, perturbedSpeed3.Y * 1.2f, 335, (int)(damage * 0.90), knockBack, player.whoAmI);
+								Vector2 perturbedSpeed = new Vector2(speedX, speedY).RotatedByRandom(MathHelper.ToRadians(30));
+								float scale = 1f - (Main.rand.NextFloat() * 0.6f);
+								perturbedSpeed *= scale;
+								Projectile.NewProjectile(position.X, position.Y, perturbedSpeed.X * 1.2f, perturbedSpeed.Y * 1.2f, 335, (int)(damage * 0.90), knockBack, player.whoAmI);
 							}
 							if (giveLightningStar == 0)
 							{
@@ -1189,8 +1189,8 @@ namespace ChangesWeapons
 					// With meleeSpeed 1 this is 60 / 1 / 0.94 ≈ 63.8, which is truncated to 63
 					// ticks of burn. Higher meleeSpeed shortens the burn, because it divides the
 					// value twice.
-					float moltenCooldown = 60f / Main.LocalPlayer.meleeSpeed / (Main.LocalPlayer.meleeSpeed * 0.94f);
-					target.AddBuff(ModContent.BuffType<Heavyburn>(), (int)moltenCooldown, true);
+					float duration = 60f / Main.LocalPlayer.meleeSpeed / (Main.LocalPlayer.meleeSpeed * 0.94f);
+					target.AddBuff(ModContent.BuffType<Heavyburn>(), (int)duration, true);
 				} 
 			}
 				// 1 in 3 hits spawn a projectile above and behind the player, up to 99 pixels
@@ -1200,7 +1200,7 @@ namespace ChangesWeapons
 					float offsetX = (player.position.X - Main.rand.Next(1, 100) * player.direction);
 					float offsetY = (player.position.Y - Main.rand.Next(1, 100));
 
-					Projectile.NewProjectile(offsetX, offsetY, item.shootSpeed * player.direction, item.shootSpeed, 307, damage, knockBack, player.whoAmI);
+					Projectile.NewProjectile(offsetX, offsetY, item.shootSpeed * player.direction, item.shootSpeed, ProjectileID.TinyEater, damage, knockBack, player.whoAmI);
 				}
 				if (item.type == ItemID.BloodButcherer)
 				{
@@ -1213,8 +1213,7 @@ namespace ChangesWeapons
 						if ((int)healAmount != 0 && Main.player[Main.myPlayer].lifeSteal > 0f && Main.rand.Next(3) == 0)
 						{
 							Main.player[Main.myPlayer].lifeSteal -= healAmount;
-							int owner = item.owner;
-							Projectile.NewProjectile(target.position.X, target.position.Y, 0f, 0f, 305, 0, 0f, item.owner, (float)owner, healAmount);
+							Projectile.NewProjectile(target.position.X, target.position.Y, 0f, 0f, ProjectileID.VampireHeal, 0, 0f, item.owner, item.owner, healAmount);
 						}
 				}
 				if(item.type == ItemID.BeeKeeper)
@@ -1222,11 +1221,9 @@ namespace ChangesWeapons
 					for (int i = 0; i < 2; i++)
 					{
 						Vector2 perturbedSpeed = new Vector2(2f, 2f).RotatedByRandom(MathHelper.ToRadians(40));
-						float speedX = perturbedSpeed.X;
-						float speedY = perturbedSpeed.Y;
 						// Each hit adds two bees with a fixed 20 damage, independent of the hit
 						// damage.
-						Projectile.NewProjectile(player.position.X, player.position.Y, speedX, speedY, ModContent.ProjectileType<Projectiles.LargeBee>(), 20, knockBack, player.whoAmI);
+						Projectile.NewProjectile(player.position.X, player.position.Y, perturbedSpeed.X, perturbedSpeed.Y, ModContent.ProjectileType<Projectiles.LargeBee>(), 20, knockBack, player.whoAmI);
 					}
 				}
 				// 1 in 3 hits spawn a stationary projectile within about 50 pixels of the player.
@@ -1246,8 +1243,8 @@ namespace ChangesWeapons
 				{
 					// One silver coin per 10 damage, truncated. For example, a 47-damage hit gives
 					// 4 coins and hits under 10 give none.
-					int startedGenning = damage / 10;
-					player.QuickSpawnItem(ItemID.SilverCoin, startedGenning);
+					int coinCount = damage / 10;
+					player.QuickSpawnItem(ItemID.SilverCoin, coinCount);
 				}
 		}
 
