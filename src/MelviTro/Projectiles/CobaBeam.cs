@@ -38,7 +38,7 @@ namespace MelviTro.Projectiles
 		public override void AI()
 		{
 			// 0.785 is about 45 degrees, offsetting for a sprite drawn diagonally.
-			base.projectile.rotation = (float)System.Math.Atan2((double)base.projectile.velocity.Y, (double)base.projectile.velocity.X) + 0.785f;
+			base.projectile.rotation = (float)System.Math.Atan2(base.projectile.velocity.Y, base.projectile.velocity.X) + 0.785f;
 
 
 			if (base.projectile.localAI[0] == 0f)

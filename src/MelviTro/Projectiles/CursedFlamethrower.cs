@@ -35,12 +35,12 @@ namespace MelviTro.Projectiles
 						Vector2 position = projectile.position;
 						// Four dust points spaced a quarter velocity apart fill the gap along the
 						// path travelled this tick.
-						position -= projectile.velocity * ((float)i * 0.25f);
+						position -= projectile.velocity * (i * 0.25f);
 						projectile.alpha = 255;
 						int dustIndex = Dust.NewDust(position, 1, 1, 75, 0f, 0f, 0, default(Color), 1f);
 						Main.dust[dustIndex].noGravity = true;
 						Main.dust[dustIndex].position = position;
-						Main.dust[dustIndex].scale = (float)Main.rand.Next(70, 110) * 0.013f;
+						Main.dust[dustIndex].scale = Main.rand.Next(70, 110) * 0.013f;
 						Main.dust[dustIndex].velocity *= 0.2f;
 					}
 				}

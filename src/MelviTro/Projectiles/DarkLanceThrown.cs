@@ -58,26 +58,26 @@ namespace MelviTro.Projectiles
             Vector2 dustPos = projectile.position;
             // Unit vector pointing along the lance shaft, undoing the 90 degree sprite offset
             // added in AI.
-            Vector2 newRotation = (projectile.rotation - MathHelper.ToRadians(90f)).ToRotationVector2();
-            dustPos += newRotation * 16f;
+            Vector2 shaftDirection = (projectile.rotation - MathHelper.ToRadians(90f)).ToRotationVector2();
+            dustPos += shaftDirection * 16f;
 
             for (int i = 0; i < 20; i++)
             {
                 Dust dust = Dust.NewDustDirect(dustPos, projectile.width, projectile.height, 173, 0f, 0f, 0, default(Color), 1f);
                 dust.position = (dust.position + projectile.Center) / 2f;
-                dust.velocity = dust.velocity + newRotation * 2f;
+                dust.velocity = dust.velocity + shaftDirection * 2f;
                 dust.velocity -= dust.velocity * 0.5f;
                 dust.noGravity = true;
                 // Each dust steps 8 pixels back along the shaft, so 20 of them spread along the
                 // lance length.
-                dustPos -= newRotation * 8f;
+                dustPos -= shaftDirection * 8f;
             }
         }
 
         /// <summary>
-        /// Despite the name, ai[1] holds the flight tick count, not a target index.
+        /// The flight tick count, held in ai[1].
         /// </summary>
-        public int TargetWhoAmI
+        public int FlightTicks
         {
             get => (int)projectile.ai[1];
             set => projectile.ai[1] = value;
@@ -86,12 +86,12 @@ namespace MelviTro.Projectiles
         public override void AI()
         {
             // Every AI frame, we will increment the ai_1 field by 1, up to the maximum number of frames defined in MAX_TICKS.
-            TargetWhoAmI++;
+            FlightTicks++;
             // Clamped at MAX_TICKS so the counter stops growing while the drop keeps applying
             // every tick.
-            if (TargetWhoAmI >= MAX_TICKS)
+            if (FlightTicks >= MAX_TICKS)
             {
-                TargetWhoAmI = MAX_TICKS;
+                FlightTicks = MAX_TICKS;
 
                 // After that, the projectile slows down horizontally and falls.
                 projectile.velocity.X *= 0.999f;

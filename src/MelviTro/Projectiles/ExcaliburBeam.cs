@@ -33,7 +33,7 @@ namespace MelviTro.Projectiles
 		/// </summary>
 		public override void AI()
 		{
-			base.projectile.rotation = (float)System.Math.Atan2((double)base.projectile.velocity.Y, (double)base.projectile.velocity.X) + 0.785f;
+			base.projectile.rotation = (float)System.Math.Atan2(base.projectile.velocity.Y, base.projectile.velocity.X) + 0.785f;
 
 			if (base.projectile.localAI[0] == 0f)
 			{

@@ -37,7 +37,7 @@ namespace MelviTro.Projectiles
 			Vector2 distToEnemy = Vector2.Zero;
 			bool foundEnemy = false;
 			float maxHomingDist = 1200f;
-			for (int i=0; i<200; i++){
+			for (int i=0; i<Main.maxNPCs; i++){
 				if (Main.npc[i].active && !Main.npc[i].dontTakeDamage && !Main.npc[i].friendly 
 						&& Main.npc[i].lifeMax > 5 && !Main.npc[i].immortal){
 					Vector2 newDistToEnemy = Main.npc[i].Center - projectile.Center;
@@ -87,11 +87,11 @@ namespace MelviTro.Projectiles
 			
 			// Spawn many dust particles on all sides for a flame-ish affect
 			int padding = 8;
-			Vector2 dustPosition = new Vector2(projectile.position.X + (float)padding, projectile.position.Y + (float)padding);
+			Vector2 dustPosition = new Vector2(projectile.position.X + padding, projectile.position.Y + padding);
 			// An 8-pixel inset on each side keeps dust inside a 14x14 area of the 30x30 box.
 			int dustWidth = projectile.width - padding * 2;
 			int dustHeight = projectile.height - padding * 2;
-			int dustIndex = Dust.NewDust(dustPosition, dustWidth, dustHeight, 6, 0f, 0f, 0, default(Color), 1f);
+			int dustIndex = Dust.NewDust(dustPosition, dustWidth, dustHeight, DustID.Fire, 0f, 0f, 0, default(Color), 1f);
 			Main.dust[dustIndex].noGravity = true;
 			Main.dust[dustIndex].noLight = true;
 			Main.dust[dustIndex].scale = 1.4f;
@@ -111,7 +111,7 @@ namespace MelviTro.Projectiles
 
 			for (int i = 0; i < 20; i++)
 			{
-				Dust dust = Dust.NewDustDirect(base.projectile.oldPosition, base.projectile.width, base.projectile.height, 6, 10f, 0f, 0, default(Color), 1f);
+				Dust dust = Dust.NewDustDirect(base.projectile.oldPosition, base.projectile.width, base.projectile.height, DustID.Fire, 10f, 0f, 0, default(Color), 1f);
 				dust.position = (dust.position + base.projectile.Center) / 2f;
 				dust.velocity -= dust.velocity * 0.5f;
 				dust.noGravity = true;

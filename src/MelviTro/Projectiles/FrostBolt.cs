@@ -13,8 +13,8 @@ namespace MelviTro.Projectiles
 	
 		public override void SetDefaults()
 		{
-			// Cloned from type 337, then widened to 43 and set to pass through tiles.
-			base.projectile.CloneDefaults(337);
+			// Cloned from the Blizzard projectile, then widened to 43 and set to pass through tiles.
+			base.projectile.CloneDefaults(ProjectileID.Blizzard);
 			base.projectile.width = 43;
 			base.projectile.tileCollide = false;
 		}

@@ -42,7 +42,7 @@ namespace MelviTro.Projectiles
 			// A 30000-pixel range covers practically the whole nearby area, so nearly any
 			// chaseable enemy counts.
 			float maxHomingDist = 30000f;
-			for (int i=0; i<200; i++){
+			for (int i=0; i<Main.maxNPCs; i++){
 				if (Main.npc[i].CanBeChasedBy(this, false) && Main.npc[i].active && !Main.npc[i].dontTakeDamage && !Main.npc[i].friendly 
 						&& Main.npc[i].lifeMax > 5 && !Main.npc[i].immortal){
 					Vector2 newDistToEnemy = Main.npc[i].Center - projectile.Center;
@@ -59,10 +59,10 @@ namespace MelviTro.Projectiles
 			{
 				// Normalizes the offset so at most 1 is added to velocity per tick, curving the
 				// spear gradually; speed is never capped, so it can keep accelerating.
-				float speed = (float)Math.Sqrt(distToEnemy.X * distToEnemy.X + distToEnemy.Y * distToEnemy.Y);
-				if(speed > 1f)
+				float dist = (float)Math.Sqrt(distToEnemy.X * distToEnemy.X + distToEnemy.Y * distToEnemy.Y);
+				if(dist > 1f)
                 {
-					distToEnemy /= speed;
+					distToEnemy /= dist;
                 }
 				projectile.velocity += distToEnemy;
 			}

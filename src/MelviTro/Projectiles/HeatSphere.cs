@@ -33,7 +33,7 @@ namespace MelviTro.Projectiles
 			// Only enemies within 300 pixels are tracked; unlike the other homing projectiles,
 			// immortal NPCs are not excluded.
 			float maxHomingDist = 300f;
-			for (int i=0; i<200; i++){
+			for (int i=0; i<Main.maxNPCs; i++){
 				if (Main.npc[i].active && !Main.npc[i].dontTakeDamage && !Main.npc[i].friendly 
 						&& Main.npc[i].lifeMax > 5){
 					Vector2 newDistToEnemy = Main.npc[i].Center - projectile.Center;
@@ -56,7 +56,7 @@ namespace MelviTro.Projectiles
 			
 			// Dust appears on roughly one tick in three.
 			if (Main.rand.Next(3) == 0) {
-				Dust.NewDust(projectile.position, projectile.width, projectile.height, 6, projectile.velocity.X * 0.25f, projectile.velocity.Y * 0.25f, 150, default(Color), .7f);
+				Dust.NewDust(projectile.position, projectile.width, projectile.height, DustID.Fire, projectile.velocity.X * 0.25f, projectile.velocity.Y * 0.25f, 150, default(Color), .7f);
 			}
 			
 			// Animation
@@ -76,7 +76,7 @@ namespace MelviTro.Projectiles
 			{
 				// Dust starts with velocity (10, 10) and keeps it, unlike the other death bursts
 				// that halve it.
-				Dust dust = Dust.NewDustDirect(projectile.oldPosition, projectile.width, projectile.height, 6, 10, 10, 0, default(Color), 1f);
+				Dust dust = Dust.NewDustDirect(projectile.oldPosition, projectile.width, projectile.height, DustID.Fire, 10, 10, 0, default(Color), 1f);
 				// Pull the dust halfway towards the projectile's center.
 				dust.position = (dust.position + projectile.Center) / 2f;
 				dust.noGravity = true;
